@@ -1,0 +1,5 @@
+using UnityEngine;
+using System.Collections;
+[System.Serializable]
+public	class Share : MonoBehaviour {
+}
