@@ -14,6 +14,15 @@ public	class HelicopterGunController : MonoBehaviour {
 	public int waitTime ;
 	public GameObject targetPoint;
 	
+	// The statics outlive a level load, so each new helicopter clears them; it opens fire waitTime
+	// seconds after it appears.
+	public virtual IEnumerator  Start (){
+		isWait=false;
+		isFire=true;
+		yield return new WaitForSeconds(waitTime);
+		isWait=true;
+	}
+	
 	public virtual void  Update (){
 		// Wings turn at wingsSpeed degrees per second, so at 1000 and 60 fps each fan turns about
 		// 16.7 degrees per frame.
@@ -47,5 +56,6 @@ public	class HelicopterGunController : MonoBehaviour {
 		// above the muzzle flash for the next shot.
 		prefebgunBullet.SetActive(false);
 		prefebgunBullet.transform.position=heliMuzzelFlash.transform.position+new Vector3(0,5,0);
+		isFire=true;
 	}
 }
