@@ -419,6 +419,7 @@ public virtual IEnumerator CameraJerk()
 								pos1.y = y1;
 					character.transform.position = pos1;
 					rlGunBurst--;
+					counterRL--;
 				}
 				if(rlGunBurst <= 0)
 				{	rlRocket.gameObject.SetActive(false);
