@@ -52,7 +52,7 @@ namespace UnityEngine
 			Refresh();
 		}
 
-		/// <summary>Runs one frame of 1/60 s; click is a tap at that GUI point (origin top-left).</summary>
+		/// <summary>Runs one frame of 1/60 s; tap is a tap at that GUI point (origin top-left).</summary>
 		public static void Frame(Vector2? tap, bool escapeKey)
 		{
 			frame++;
