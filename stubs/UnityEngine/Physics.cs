@@ -41,7 +41,7 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity;
+		internal Vector3 velocity;
 
 		public void AddForce(Vector3 force) => velocity = velocity + force * 0.02f;
 
