@@ -26,7 +26,9 @@ public	class MainMenu : MonoBehaviour {
 	public int playerHealth;
 	
 	public virtual void  Start (){
-		
+		// Screen size is read once here, so the button rects do not follow later resolution or
+		// orientation changes. Unity allows no Screen call in a constructor.
+		SW = Screen.width; SH = Screen.height;
 		 // Any stored value other than "False", including none, becomes "True", so every later
 		 // check only has to compare against these two strings.
 		 if(PlayerPrefs.GetString("MusicOn") == "False"){
@@ -57,12 +59,6 @@ public	class MainMenu : MonoBehaviour {
 	
 	}
 	
-	 public MainMenu (){
-		// Screen size is read once here, so the button rects do not follow later resolution or
-		// orientation changes.
-		SW = Screen.width; SH = Screen.height;
-	}
-	 
 	public GameObject MenuAudio;
 	
 	public virtual void  Update (){

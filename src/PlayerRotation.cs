@@ -49,8 +49,8 @@ public class PlayerRotation : MonoBehaviour
 	
 	public static float rotationSpeed = 130;
 	/// <summary>
-	/// Static and shared by every checkHit call. The rocket branch reads it again after its wait,
-	/// so it holds whatever the latest raycast stored.
+	/// Static and shared by every checkHit call, so a later raycast overwrites it. The rocket
+	/// branch, which waits before it acts, works on its own copy.
 	/// </summary>
 	public static RaycastHit hit;
 	
@@ -78,7 +78,8 @@ public class PlayerRotation : MonoBehaviour
 	//---------------------------------------------------------------//
 	//FOR 3G DEVICE SUPPORT : SCREEN RES, GUI SKIN, FONT, IDEA2
 	//---------------------------------------------------------------//
-	float SW = Screen.width, SH = Screen.height;
+	// Read in Start: Unity allows no Screen call while it constructs a script.
+	float SW, SH;
 	
 	public GUISkin guiSkin;
 	public GUIStyle texPause;
@@ -107,7 +108,7 @@ public class PlayerRotation : MonoBehaviour
 //START FUNCTION 
 //-------------------------------------------------------------------//
 public virtual void Start () 
-{	
+{	SW = Screen.width; SH = Screen.height;
 		SelWeapon = WEAPON_GUN;
 		// Touch input uses screen coordinates with the origin at bottom-left. Its y of SH*0.1
 		// therefore lines up with the fire texture drawn in GUI coordinates (top-left origin) at
@@ -437,15 +438,15 @@ public virtual IEnumerator CameraJerk()
 					//check hit raycast
 public virtual IEnumerator checkHit()
 {	Ray ray = Camera.main.ViewportPointToRay(new Vector3(0.5f,0.5f,0));
-	// If nothing is hit, no effect spawns and hit keeps its previous value.
+	// If nothing is hit, no effect spawns.
 	if(Physics.Raycast(ray, out hit))
-	{	
+	{	RaycastHit rocketHit = hit;
 		if(SelWeapon == WEAPON_GUN)
 
 		{	if(hit.collider.tag == "Container")
 			{	GameObject metalEffect = (GameObject)Instantiate(prefebMetal,hit.point,transform.rotation);		
-				// Unlike the other sounds, the metal sound plays without checking SoundOn.
-				AudioSource.PlayClipAtPoint(metalSound,transform.position);		
+				if(PlayerPrefs.GetString("SoundOn") == "True")
+					AudioSource.PlayClipAtPoint(metalSound,transform.position);		
 				Destroy(metalEffect,0.25f);
 			}
 			else if(hit.collider.tag == "Health")
@@ -517,10 +518,10 @@ public virtual IEnumerator checkHit()
 				hit.collider.tag == "Heli53" || hit.collider.tag == "Heli54" || 
 				hit.collider.tag == "Heli55")
 			{	yield return new WaitForSeconds(0.5f);
-				explosion = (GameObject)Instantiate(prefabExplosion,hit.point,transform.rotation);
+				explosion = (GameObject)Instantiate(prefabExplosion,rocketHit.point,transform.rotation);
 				Destroy(explosion,2);
 				Destroy(prefebRL,1);	
-				hit.collider.gameObject.SetActive(false);
+				rocketHit.collider.gameObject.SetActive(false);
 				// A rocket kill sets the shared static heliPower to 10.
 				heliPower = 10;
 				if(PlayerPrefs.GetString("SoundOn") == "True")
@@ -530,13 +531,13 @@ public virtual IEnumerator checkHit()
 			else if(hit.collider.tag == "Container")
 			{	yield return new WaitForSeconds(1);
 				// The container explosion is offset 10 units along world z from the hit point.
-				explosion = (GameObject)Instantiate(prefabExplosion,hit.point + new Vector3(0,0,10),transform.rotation);
+				explosion = (GameObject)Instantiate(prefabExplosion,rocketHit.point + new Vector3(0,0,10),transform.rotation);
 				Destroy(explosion,2);
 				Destroy(prefebRL,1);	
 			}
 			else if(hit.collider.tag == "Tower" || hit.collider.tag == "Terrain")
 			{	yield return new WaitForSeconds(0.5f);
-				explosion = (GameObject)Instantiate(prefabExplosion,hit.point,transform.rotation);
+				explosion = (GameObject)Instantiate(prefabExplosion,rocketHit.point,transform.rotation);
 				Destroy(explosion,2);
 				Destroy(prefebRL,1);	
 			}		

@@ -63,6 +63,17 @@ public class PlayerTests
 	}
 
 	[Fact]
+	public void ARocketDownsItsTargetWhateverTheNextShotHits()
+	{
+		Start(inGame: true);
+		GameObject.Find("Health").SetActive(false);
+		Run(RL, Fire, Gun);
+		// Before the rocket lands, the player turns aside and fires the gun at nothing.
+		GameObject.Find("Main Camera").transform.Rotate(0, 90, 0);
+		Assert.Contains("off Apache(Clone)\nsound Bomb\n", Run(Fire, "wait 0.5"));
+	}
+
+	[Fact]
 	public void PauseStopsTheWeaponsAndItsMenuResumesRestartsOrLeaves()
 	{
 		Start(inGame: true);
