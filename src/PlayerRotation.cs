@@ -122,7 +122,7 @@ public virtual void Start ()
 		startTime = 10f;
 		// clockFG must already be loaded at this point, or reading its width fails. So
 		// loadResources has to run before this line.
-		clockFGMaxWidth = (float)(clockFG.width);
+		clockFGMaxWidth = clockFG.width;
 		currentHealth = 100;
 		btnHealthWidth = (int)(SH*0.332f); btnHealthHeight = (int)(SH*0.043f);
 		btnHealthX = (int)(SH*0.02f); btnHealthY = (int)(SH*0.02f);
@@ -384,8 +384,8 @@ public virtual IEnumerator CameraJerk()
 				// rockets live for 4 s.
 				prefebgunBullet.GetComponent<Rigidbody>().AddForce(transform.TransformDirection(new Vector3(0,0,20000)));
 				prefebgunBullet2.GetComponent<Rigidbody>().AddForce(transform.TransformDirection(new Vector3(0,0,20000)));
-				Destroy(prefebgunBullet,(int)1);
-				Destroy(prefebgunBullet2,(int)1);			
+				Destroy(prefebgunBullet,1);
+				Destroy(prefebgunBullet2,1);			
 				
 				
 				
@@ -406,7 +406,7 @@ public virtual IEnumerator CameraJerk()
 			{	prefebRLPartical.gameObject.SetActive(true);
 				prefebRL = (GameObject)Instantiate(rlRocket,rlRocket.transform.position,rlRocket.transform.rotation);
 				prefebRL.GetComponent<Rigidbody>().AddForce(transform.TransformDirection(new Vector3(0,0,5000)));
-				Destroy(prefebRL,(int)4);
+				Destroy(prefebRL,4);
 				// rlGunBurst is 1 per load, so each reload allows one rocket. ReloadWeapon
 				// restores it to 1.
 				if(rlGunBurst > 0)
