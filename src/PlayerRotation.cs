@@ -202,9 +202,8 @@ public virtual void Update()
 			// written back unchanged.
 			if(!SPlayerProperties.AKGun.GetComponent<Animation>().isPlaying && SelWeapon == WEAPON_GUN)
 			{
-				float y1 = character.transform.position.y+0f;
 				Vector3 pos = character.transform.position;
-								pos.y = y1;				
+				pos.y = character.transform.position.y+0f;
 				character.transform.position = pos;
 			}
 			// SelWeapon 0 matches neither weapon, so changeWeapon hides both the rocket launcher
@@ -397,9 +396,8 @@ public virtual IEnumerator CameraJerk()
 				StartCoroutine(checkHit());
 				// Each shot sets the character to the player's height plus 0.05, which gives a
 				// small upward kick.
-				float y = transform.position.y+0.05f;
 				Vector3 pos = character.transform.position;
-								pos.y = y;
+				pos.y = transform.position.y+0.05f;
 				character.transform.position = pos;
 			}
 			if(SelWeapon == WEAPON_RL)
@@ -415,10 +413,9 @@ public virtual IEnumerator CameraJerk()
 					{	AudioSource.PlayClipAtPoint(RLFireSound,transform.position);
 					}
 					//GunSound
-					float y1 = transform.position.y+0.05f;
-					Vector3 pos1 = character.transform.position;
-								pos1.y = y1;
-					character.transform.position = pos1;
+					Vector3 pos = character.transform.position;
+					pos.y = transform.position.y+0.05f;
+					character.transform.position = pos;
 					rlGunBurst--;
 					counterRL--;
 				}
