@@ -278,12 +278,12 @@ public virtual void OnGUI()
 					if(Time.time > timeReload && !SPlayerProperties.AKGun.GetComponent<Animation>().isPlaying)
 					{
 						{	
-							GameObject b1 = (GameObject)Instantiate(gunFireFlame,gunFireFlamePos.transform.position ,gunFireFlamePos.transform.rotation);
+							GameObject flame = (GameObject)Instantiate(gunFireFlame,gunFireFlamePos.transform.position ,gunFireFlamePos.transform.rotation);
 							// Both flashes take the first muzzle's rotation. Only the position
 							// comes from the second muzzle.
-							GameObject b = (GameObject)Instantiate(gunFireFlame,gunFireFlamePos2.transform.position ,gunFireFlamePos.transform.rotation);
-							Destroy(b1,0.1f);
-							Destroy(b,0.1f);
+							GameObject flame2 = (GameObject)Instantiate(gunFireFlame,gunFireFlamePos2.transform.position ,gunFireFlamePos.transform.rotation);
+							Destroy(flame,0.1f);
+							Destroy(flame2,0.1f);
 						
 							StartCoroutine(CameraJerk());
 						}
