@@ -93,7 +93,7 @@ public class PlayerRotation : MonoBehaviour
 	Texture texBG, texBGPause, texBGOver;
 	public float clockFGMaxWidth;
 	public float currentHealth;
-	object startTime;
+	float startTime;
 	int btnHealthX, btnHealthY, btnHealthWidth, btnHealthHeight;
 	
 	public GameObject cameraPos;
@@ -118,7 +118,6 @@ public virtual void Start ()
 		cameraVec = cameraPos.transform.position;
 		interstitial.SetActive(false);
 		loadResources();
-		// Held as a boxed object, not a float field.
 		startTime = 10f;
 		// clockFG must already be loaded at this point, or reading its width fails. So
 		// loadResources has to run before this line.
